@@ -1,0 +1,4 @@
+public enum AndroidToolEnum
+{
+    None = 0,
+}
