@@ -25,13 +25,12 @@ namespace UnityEngine
     {
         static readonly List<GameObject> all = new List<GameObject>();
         readonly List<Component> components = new List<Component>();
-        public string name, tag;
+        public string tag;
         public Transform transform;
         public GameObject gameObject => this;
 
         public GameObject(string name)
         {
-            this.name = name;
             transform = AddComponent<Transform>();
             all.Add(this);
         }
