@@ -14,7 +14,7 @@ public class AndroidTool : MonoBehaviour
 
     private static string objName = "AndroidObj";
     private static string gameVideo1 = "GameVideo1";
-    private static string gameVideo2 = "ChaPing";
+    private static string interstitial = "ChaPing";
 
     public static AndroidTool single
     {
@@ -47,11 +47,11 @@ public class AndroidTool : MonoBehaviour
     {
         actions[(int)type] = callBack;
 
-        Ad1Func(type);
+        VideoAd(type);
     }
 
     // 视频广告
-    void Ad1Func(AndroidToolEnum i = AndroidToolEnum.None)
+    void VideoAd(AndroidToolEnum i = AndroidToolEnum.None)
     {
         var iInt = (int)i;
         Debug.Log(string.Format("视频广告{0}", i));
@@ -62,7 +62,7 @@ public class AndroidTool : MonoBehaviour
     public void Ad2Func()
     {
         Debug.Log(string.Format("插屏广告"));
-        jo.Call(gameVideo2);
+        jo.Call(interstitial);
     }
 
     //跳转客服界面
