@@ -53,15 +53,14 @@ public class AndroidTool : MonoBehaviour
     // 视频广告
     void VideoAd(AndroidToolEnum i = AndroidToolEnum.None)
     {
-        var iInt = (int)i;
         Debug.Log(string.Format("视频广告{0}", i));
-        jo.Call(gameVideo1, new object[] { iInt.ToString() });
+        jo.Call(gameVideo1, new object[] { ((int)i).ToString() });
     }
 
     // 插屏广告
     public void Ad2Func()
     {
-        Debug.Log(string.Format("插屏广告"));
+        Debug.Log("插屏广告");
         jo.Call(interstitial);
     }
 
@@ -108,6 +107,6 @@ public class AndroidTool : MonoBehaviour
     // 移除监听
     public void RemoveEvent(AndroidToolEnum type, AdCallBack callBack)
     {
-        actions[(int)type] = (AdCallBack)Delegate.Remove((AdCallBack)actions[(int)type], (AdCallBack)callBack);
+        actions[(int)type] = Delegate.Remove(actions[(int)type], callBack);
     }
 }
