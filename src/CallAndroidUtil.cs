@@ -3,20 +3,20 @@ using UnityEngine;
 //only work on Android 
 public class CallAndroidUtil
 {
-    private static CallAndroidUtil getInstance;
+    private static CallAndroidUtil instance;
     public static CallAndroidUtil GetInstance
     {
         get
         {
-            if (getInstance == null)
+            if (instance == null)
             {
-                getInstance = new CallAndroidUtil();
+                instance = new CallAndroidUtil();
             }
-            return getInstance;
+            return instance;
         }
         set
         {
-            getInstance = value;
+            instance = value;
         }
     }
 
