@@ -61,11 +61,11 @@ public class HitGround : MonoBehaviour {
         {
              if(isGrounded && playerSpeed > 5f)
              {
-                 dustFx[i].gameObject.GetComponent<ParticleSystem>().Play();
+                 dustFx[i].GetComponent<ParticleSystem>().Play();
              }
              else
              {
-                 dustFx[i].gameObject.GetComponent<ParticleSystem>().Stop();
+                 dustFx[i].GetComponent<ParticleSystem>().Stop();
              }
 
              

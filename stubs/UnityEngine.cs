@@ -27,7 +27,6 @@ namespace UnityEngine
         readonly List<Component> components = new List<Component>();
         public string tag;
         public Transform transform;
-        public GameObject gameObject => this;
 
         public GameObject(string name)
         {
