@@ -51,10 +51,10 @@ public class AndroidTool : MonoBehaviour
     }
 
     // 视频广告
-    void VideoAd(AndroidToolEnum i = AndroidToolEnum.None)
+    void VideoAd(AndroidToolEnum type = AndroidToolEnum.None)
     {
-        Debug.Log(string.Format("视频广告{0}", i));
-        jo.Call(gameVideo1, new object[] { ((int)i).ToString() });
+        Debug.Log(string.Format("视频广告{0}", type));
+        jo.Call(gameVideo1, new object[] { ((int)type).ToString() });
     }
 
     // 插屏广告
